@@ -3,7 +3,7 @@ using UnityEngine;
 public class RotateCamera : MonoBehaviour {
 
  	/// <summary>
- 	/// This is its own static, separate from MenuHandler.turnSpeed; Start sets it to 5.
+ 	/// Start takes MenuHandler.turnSpeed, the sensitivity chosen in Options.
  	/// </summary>
  	public static float turnSpeed;
 	float value;
@@ -15,7 +15,7 @@ public class RotateCamera : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	turnSpeed=5;
+	turnSpeed=MenuHandler.turnSpeed;
 		print("Turn SPPPPPPeed"+turnSpeed);
 	}
 	
