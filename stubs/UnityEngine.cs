@@ -153,7 +153,7 @@ namespace UnityEngine {
 	public class Component : Object {
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 		public Animation animation { get { return gameObject.animation; } }
 		public AudioSource audio { get { return gameObject.audio; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
