@@ -26,7 +26,7 @@ public class MenuButtonsListner : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-				selectedGun="GunBarreta";
+				selectedGun=PlayerPrefs.GetString("SelectedGun","GunBarreta");
         menuHandlerFinder=GameObject.Find("MainMenuHandler");
 
 		MainMenuPanel	=menuHandlerFinder.GetComponent<MenuHandler>().MainMenuPanel;

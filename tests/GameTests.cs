@@ -72,6 +72,8 @@ public class GameTests {
 		Assert.Equal(1, Score().noOfFire);
 		Do("frames 100");
 		Assert.Null(Find("Bullet(Clone)"));
+		Do("click btnPause", "click btnMainMenuPause", "click btnWeapon", "click btnSelecWeapon", "click btnBackWeapons", "click btnPlay", "click btnFire");
+		Assert.Contains("sound ak47Sound at volume 1", output.ToString().Split("scene 2 loaded").Last());
 	}
 
 	[Fact]
