@@ -4,15 +4,15 @@ using UnityEngine;
 /// Fills the reload bar by 0.01 each frame and hides itself when full.
 /// </summary>
 public class BulletLoadingScript : MonoBehaviour {
-	private GameObject progressBarP;
+	private GameObject progressBar;
 	private GameObject gameHandlerObj;
 	private GameObject hudPanel;
 	private ScoreScript scoreScObj;
-	float val1=0.01f;
+	float fillValue=0.01f;
 	// Use this for initialization
 	void Start () {
 	 gameHandlerObj=GameObject.Find("GamePlayHandler");
-	progressBarP= gameHandlerObj.GetComponent<GamePlayHandl>().bulletReloadingBar;
+	progressBar= gameHandlerObj.GetComponent<GamePlayHandl>().bulletReloadingBar;
 	scoreScObj=gameHandlerObj.GetComponent<ScoreScript>();
 	}
 	
@@ -20,12 +20,12 @@ public class BulletLoadingScript : MonoBehaviour {
 	void Update () {
 		// The step is per frame, not per second, so a full reload takes about 100 frames and its
 		// length depends on frame rate.
-		val1=val1+0.01f;
-		progressBarP.GetComponent<UISlider>().sliderValue=val1;
-		if(val1>=1.0f){
+		fillValue=fillValue+0.01f;
+		progressBar.GetComponent<UISlider>().sliderValue=fillValue;
+		if(fillValue>=1.0f){
 		// The value is reset before deactivating, so the next time the bar is enabled it fills
 		// again from the start.
-		val1=0.01f;
+		fillValue=0.01f;
 		this.gameObject.SetActive(false);
 		
 		}

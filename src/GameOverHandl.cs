@@ -7,13 +7,13 @@ public class GameOverHandl : MonoBehaviour {
 	public UILabel bullEyesLabel;
 	public UILabel accuracyLabel;
 	
-	private int noOfBullsEys;
+	private int noOfBullsEyes;
 	private int noOfHits;
 	private int totalFire;
 	private float accuracy;
 	void Start () {
 		noOfHits=( PlayerPrefs.GetInt("TotalHits"));
-		noOfBullsEys=(PlayerPrefs.GetInt("TotalBullsEye"));
+		noOfBullsEyes=(PlayerPrefs.GetInt("TotalBullsEye"));
 		totalFire=(PlayerPrefs.GetInt("TotalFire"));
 		// Accuracy is a percentage of shots fired, with 0 when nothing was fired; for example 7
 		// hits from 10 shots gives 70.
@@ -23,7 +23,7 @@ public class GameOverHandl : MonoBehaviour {
 		print("No of hits are "+ noOfHits);
 		print("fire are "+ totalFire);
 		hitsLabel.text=noOfHits.ToString();
-		bullEyesLabel.text=noOfBullsEys.ToString();
+		bullEyesLabel.text=noOfBullsEyes.ToString();
 		accuracyLabel.text=accur.ToString()+"%";
 			}
 	

@@ -64,7 +64,7 @@ sound=menuHandlerFinder.GetComponent<SoundHandle>().soundstate();
 	void OnClick () {
 
 		// The click sound plays first, before the action, for every button including scene loads.
-		soundHandleObject.ButttonSound();
+		soundHandleObject.ButtonSound();
 		if(name=="btnPlay")
 		{
 				Application.LoadLevel(2);

@@ -26,7 +26,7 @@ public class MenuHandler : MonoBehaviour {
 		float a=PlayerPrefs.GetFloat("SenstivityValue",0.333f);
 		senstivitySlider.GetComponent<UISlider>().sliderValue=a;
 		string sWeapon=PlayerPrefs.GetString("SelectedGun","GunBarreta");
-		SelectedGunDisplayInWeaponds(sWeapon);
+		SelectedGunDisplayInWeapons(sWeapon);
 		
 	}
 	
@@ -60,7 +60,7 @@ public class MenuHandler : MonoBehaviour {
 	/// <summary>
 	/// Preview for the saved gun; for GunGlock and GunDesertEagle no preview is shown.
 	/// </summary>
-	public void SelectedGunDisplayInWeaponds(string selectedWeapon){
+	public void SelectedGunDisplayInWeapons(string selectedWeapon){
 		if(selectedWeapon=="GunBarreta"){
 		BigBarreta.SetActive(true);
 		}

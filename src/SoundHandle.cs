@@ -3,13 +3,13 @@ using UnityEngine;
 public class SoundHandle : MonoBehaviour {
 public AudioClip buttonSound;
 public bool isTimerStart;
-private float timerrr;
+private float timer;
 private	string animaleName;
 public GameObject btnSoundOn;
 public GameObject btnSoundOff;
 	// Use this for initialization
 	void Start () {
-	timerrr=2;
+	timer=2;
 		isTimerStart=false;
 	}
 public void playAnimalSound(string anName,bool value){
@@ -54,7 +54,7 @@ public void playAnimalSound(string anName,bool value){
 		return false;
 		}
 	}
-	public void ButttonSound(){
+	public void ButtonSound(){
 			// This needs a scene object named "soundListner" with an AudioSource.
 			GameObject.Find("soundListner").audio.PlayOneShot(buttonSound);
 		}
