@@ -30,7 +30,7 @@ public class FiringByToq : MonoBehaviour {
 				
 		// The gun key stored by the menu; it falls back to "GunBarreta" when nothing has been
 		// saved.
-		selectedGun=(PlayerPrefs.GetString("SelectedGun","GunBarreta"));
+		selectedGun=PlayerPrefs.GetString("SelectedGun","GunBarreta");
 		gamePlayHandlerObject=objectFinder.GetComponent<GamePlayHandl>();
 		SelectedGunSetting();
 

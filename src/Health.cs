@@ -35,14 +35,6 @@ public class Health : MonoBehaviour {
         _currentHealth = _maximumHealth;
 			
 
-        
-    
-        try 
-{ 
-} 
-catch (UnityException e) 
-{ 
-} 
 	}
 	
 	// Update is called once per frame

@@ -23,10 +23,8 @@ public class MenuHandler : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// The default 0.333 is used when no sensitivity has been saved.
-		float a=PlayerPrefs.GetFloat("SenstivityValue",0.333f);
-		senstivitySlider.GetComponent<UISlider>().sliderValue=a;
-		string sWeapon=PlayerPrefs.GetString("SelectedGun","GunBarreta");
-		SelectedGunDisplayInWeapons(sWeapon);
+		senstivitySlider.GetComponent<UISlider>().sliderValue=PlayerPrefs.GetFloat("SenstivityValue",0.333f);
+		SelectedGunDisplayInWeapons(PlayerPrefs.GetString("SelectedGun","GunBarreta"));
 		
 	}
 	

@@ -311,9 +311,6 @@ namespace UnityEngine {
 	public class GUIText : Behaviour {
 	}
 
-	public class UnityException : Exception {
-	}
-
 	/// <summary>Kept in memory for the run.</summary>
 	public static class PlayerPrefs {
 		static Dictionary<string, object> values = new Dictionary<string, object>();
